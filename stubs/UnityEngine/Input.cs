@@ -1,0 +1,93 @@
+// A stand-in for the Unity engine, not the engine: the input that the host sets for each frame,
+// the screen, immediate-mode GUI buttons and the saved preferences.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode { None, A, D, Space, Escape, Backspace }
+
+	public struct Touch
+	{
+		public Vector2 position; // in pixels from the bottom-left
+	}
+
+	public static class Input
+	{
+		public static Touch[] touches = new Touch[0];
+		public static Vector3 acceleration;
+
+		static List<KeyCode> held = new List<KeyCode>(), before = new List<KeyCode>();
+		static bool touchedBefore, pressedAnew;
+
+		// The host's part, before each frame: what is held in it. A new press begins anew, even where
+		// the same key or a touch was held in the frame before.
+		public static void Feed(Touch[] fingers, KeyCode[] keys, Vector3 tilt, bool newPress)
+		{
+			touchedBefore = touches.Length > 0;
+			before = held;
+			held = new List<KeyCode>(keys);
+			touches = fingers;
+			acceleration = tilt;
+			pressedAnew = newPress;
+		}
+
+		public static bool GetKey(KeyCode key)
+		{
+			return held.Contains(key);
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return held.Contains(key) && (pressedAnew || !before.Contains(key));
+		}
+
+		public static bool GetKeyUp(KeyCode key)
+		{
+			return before.Contains(key) && !held.Contains(key);
+		}
+
+		internal static bool TouchBegan()
+		{
+			return touches.Length > 0 && (pressedAnew || !touchedBefore);
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width, height;
+	}
+
+	public static class GUI
+	{
+		public static Color color;
+
+		// True in the frame that a touch begins inside the rect (GUI coordinates, from the top-left).
+		public static bool Button(Rect position, string text)
+		{
+			return Input.TouchBegan() && position.Contains(new Vector2(Input.touches[0].position.x, Screen.height - Input.touches[0].position.y));
+		}
+	}
+
+	// Kept for the life of the program.
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, int> ints = new Dictionary<string, int>();
+
+		public static int GetInt(string key)
+		{
+			int value;
+			ints.TryGetValue(key, out value);
+			return value;
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			ints[key] = value;
+		}
+
+		public static void DeleteAll()
+		{
+			ints.Clear();
+		}
+	}
+}
