@@ -713,7 +713,7 @@ public class MainMenu : MonoBehaviour {
                         {
                             GameObject.Find("btn_click").audio.Play();
                         }
-                        Global.ADD_MONEY(-6000);
+                        Global.ADD_MONEY(-Perks.GET_COST_SILVER(ChousenPerk));
                         Global.PERK_OPEN(ChousenPerk);
                         state = State.nepku_xyepku;
                     }
@@ -728,7 +728,7 @@ public class MainMenu : MonoBehaviour {
                         {
                             GameObject.Find("btn_click").audio.Play();
                         }
-                        Global.ADD_GOLD(-10);
+                        Global.ADD_GOLD(-Perks.GET_COST_GOLD(ChousenPerk));
                         Global.PERK_OPEN(ChousenPerk);
                         state = State.nepku_xyepku;
                     }
