@@ -55,7 +55,7 @@ public static class Host
 				Frames(count, noTouch, noKey, 0);
 			else if (words[0] == "touch" && Count(words, 3, ref count) && int.TryParse(words[1], out x) && int.TryParse(words[2], out y))
 				Frames(count, new[] { new Touch { position = new Vector2(x, Screen.height - y) } }, noKey, 0);
-			else if (words[0] == "key" && Count(words, 2, ref count) && char.IsLetter(words[1][0]) && Enum.TryParse(words[1], true, out key))
+			else if (words[0] == "key" && Count(words, 2, ref count) && Enum.TryParse(words[1], true, out key) && key.ToString().Equals(words[1], StringComparison.OrdinalIgnoreCase))
 				Frames(count, noTouch, new[] { key }, 0);
 			else if (words[0] == "tilt" && Count(words, 2, ref count) && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out tilt))
 				Frames(count, noTouch, noKey, tilt);
