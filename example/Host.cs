@@ -12,8 +12,10 @@ public static class Host
 
 	public static void Main()
 	{
+		PlayerPrefs.file = "PlayerPrefs.txt";
 		Start();
 		Play(Console.In);
+		PlayerPrefs.Save();
 	}
 
 	public static void Start()

@@ -1,6 +1,8 @@
 // A stand-in for the Unity engine, not the engine: the input that the host sets for each frame,
 // the screen, immediate-mode GUI buttons and the saved preferences.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -68,26 +70,46 @@ namespace UnityEngine
 		}
 	}
 
-	// Kept for the life of the program.
+	// Kept in memory; where the host names a file, read from it at the first use and written to it by Save,
+	// one "KEY VALUE" a line, so that they last from one start to the next.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		public static string file;
+		static Dictionary<string, int> ints;
+
+		static Dictionary<string, int> Loaded()
+		{
+			if (ints != null) return ints;
+			ints = new Dictionary<string, int>();
+			if (file != null && File.Exists(file))
+				foreach (string line in File.ReadAllLines(file))
+				{
+					string[] words = line.Split(' ');
+					ints[words[0]] = int.Parse(words[1]);
+				}
+			return ints;
+		}
 
 		public static int GetInt(string key)
 		{
 			int value;
-			ints.TryGetValue(key, out value);
+			Loaded().TryGetValue(key, out value);
 			return value;
 		}
 
 		public static void SetInt(string key, int value)
 		{
-			ints[key] = value;
+			Loaded()[key] = value;
 		}
 
 		public static void DeleteAll()
 		{
-			ints.Clear();
+			ints = new Dictionary<string, int>();
+		}
+
+		public static void Save()
+		{
+			if (file != null) File.WriteAllLines(file, Loaded().Select(pair => pair.Key + " " + pair.Value));
 		}
 	}
 }
