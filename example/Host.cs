@@ -94,6 +94,7 @@ public static class Host
 			Animation animation = o.GetComponent<Animation>();
 			if (text != null && text.enabled) Console.WriteLine(o.name + ": " + text.text);
 			if (texture != null && texture.enabled) Console.WriteLine(o.name + " [" + texture.texture.name + "]");
+			if (o.name == "HealthLine") Console.WriteLine("HealthLine length " + o.transform.localScale.x.ToString("0.00", CultureInfo.InvariantCulture));
 			if (animation != null || o.tag != null) Console.WriteLine(o.name + " at " + o.transform.position + " " + (animation == null ? o.tag : animation.played));
 			if (o.GetComponent<AudioSource>() != null && o.audio.isPlaying) sounds += " " + o.name;
 			if (o.GetComponent<Light>() != null && o.light.enabled) lights += " " + o.name;
