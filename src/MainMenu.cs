@@ -216,7 +216,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(65) && m.y < Height(80))
             {
-                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 500 && Global.Grenades < 5)
+                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Grenades < 5)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -229,7 +229,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(80) && m.y < Height(100))
             {
-                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 500 && Global.Health < 5)
+                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Health < 5)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -852,7 +852,7 @@ public class MainMenu : MonoBehaviour {
                             delay = 1000;
                         }
                     }
-                    else
+                    else if (!Global.IS_WEAPON_BOUGHT(weap_in_wb))
                     {
                         state = State.YouDontHaveSilver;
                         delay = 1000;

@@ -72,8 +72,12 @@ public class Jobs : Game
 	[Fact]
 	public void GrenadesAndMedkitsAreBoughtUpToFive()
 	{
+		Global.SET_MONEY(700);
+		Play("wait 25; touch 400 350; wait 25; touch 400 430; wait 25");
+		Assert.Equal(700, Global.GET_MONEY());
+		Assert.Equal(0, Global.Grenades + Global.Health);
 		Global.SET_MONEY(10000);
-		Play("wait 25; " + Times(6, "touch 400 350; wait 25") + "; touch 400 430; wait 25");
+		Play(Times(6, "touch 400 350; wait 25") + "; touch 400 430; wait 25");
 		Assert.Equal(5, Global.Grenades);
 		Assert.Equal(1, Global.Health);
 		Assert.Equal(4000, Global.GET_MONEY());
@@ -177,6 +181,15 @@ public class Jobs : Game
 		Play("touch 620 30; wait 1");
 		Assert.Equal(20, PlayerMovement.HEALTH);
 		Assert.Equal(0, Global.Health);
+		// Unity may run two physics steps in the frame that Escape goes down: it pauses, then resumes, once each.
+		for (int press = 0; press < 2; press++)
+		{
+			Input.Feed(new Touch[0], new[] { KeyCode.Escape }, new Vector3(), true);
+			Engine.Frame();
+			Engine.Frame();
+			Play("wait 1");
+			Assert.Equal(press == 1, Global.IS_NOT_PAUSED);
+		}
 		Assert.Contains("PAUSESCREEN [PAUSESCREEN]", Play("touch 20 20; wait 1; show"));
 		Assert.False(Global.IS_NOT_PAUSED);
 		Assert.Contains("scene Death", Play("touch 400 380; wait 1"));

@@ -371,7 +371,7 @@ public static class Weapon
 	public static int GIVE_ME_MY_MONEY_MAN(float zombieHelth)
 	{
 		float LEVEL_KOEF=1f+(Global.CUR_LEVEL*2f)/10f;
-		float AMO_KOEF=AMO_COST/HOLDER;
+		float AMO_KOEF=(float)AMO_COST/HOLDER;
 		if(AMO_KOEF==0)
 			AMO_KOEF=1;
 

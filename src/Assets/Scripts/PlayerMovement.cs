@@ -57,7 +57,7 @@ public class PlayerMovement : MonoBehaviour {
 			// Переставляем флаг меню-игры, если кнопка нажата
 			if ( Input.GetKeyDown(KeyCode.Escape) && keyDown == 0 ) 
 			{ Global.IS_NOT_PAUSED = !Global.IS_NOT_PAUSED; keyDown = KeyCode.Backspace; }
-			if ( !Input.GetKeyUp(KeyCode.Escape) ) keyDown = 0;
+			if ( !Input.GetKey(KeyCode.Escape) ) keyDown = 0;
 
 			if ( !Global.IS_ACCELER_ON() )		// MOVEMENT WITH INPUT KEYS, TAP ON THE SCREEN OR TILT
 			{
@@ -119,7 +119,7 @@ public class PlayerMovement : MonoBehaviour {
 			if ( dyingTimer > 0 ) dyingTimer += 20;
 			if ( !RecoverOne )
 				if ( Global.PERKNUM1 == 1 || Global.PERKNUM2 == 1 )
-					if ( HEALTH < 1 ) { HEALTH = 20; RecoverOne = true; }
+					if ( HEALTH < 1 ) { RecoverHealth(); RecoverOne = true; }
 
 			if ( dyingTimer > 1000 )
 				if ( HEALTH < 1 ) Application.LoadLevel("Death");
@@ -142,7 +142,8 @@ public class PlayerMovement : MonoBehaviour {
 		else // When paused.
 		{
 			if ( Input.GetKeyDown(KeyCode.Escape) && keyDown == 0 ) 
-			{ Global.IS_NOT_PAUSED = !Global.IS_NOT_PAUSED; }	// Return from menu
+			{ Global.IS_NOT_PAUSED = !Global.IS_NOT_PAUSED; keyDown = KeyCode.Backspace; }	// Return from menu
+			if ( !Input.GetKey(KeyCode.Escape) ) keyDown = 0;
 		}
 		
 		if ( Global.CUR_LEVEL == 1 && Global.METRES > 500 ) { Global.CUR_LEVEL = 2; 
