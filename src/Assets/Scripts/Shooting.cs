@@ -154,9 +154,9 @@ public class Shooting : MonoBehaviour {
 					GameObject.Find("blood2").transform.position = new Vector3( ZombieMovement.zombies[zombie_rank].transform.position.x, Random.Range ( 1.4f, 1.5f ), zombie_posZ-1);
 					GameObject.Find("blood2").particleEmitter.Emit(Random.Range ( 18, 20 ));
 					
-					float dym = 1;
-					if ( Global.PERKNUM1 == 3 || Global.PERKNUM2 == 3 ) dym = 2;
-					ZombieMovement.health[zombie_rank] -= Random.Range(Weapon.DAMAGE_MIN*300f, Weapon.DAMAGE_MAX*300f) * dym;
+					float damageMultiplier = 1;
+					if ( Global.PERKNUM1 == 3 || Global.PERKNUM2 == 3 ) damageMultiplier = 2;
+					ZombieMovement.health[zombie_rank] -= Random.Range(Weapon.DAMAGE_MIN*300f, Weapon.DAMAGE_MAX*300f) * damageMultiplier;
 				}
 				else
 				{
@@ -177,26 +177,26 @@ public class Shooting : MonoBehaviour {
 					if ( Interface.MessageTimer == 0 ) TempKilling = 0;
 					TempKilling++;
 					
-					int x = Weapon.GIVE_ME_MY_MONEY_MAN (Zombie.GET_HELTH ( Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[zombie_rank], 1 ));
+					int prize = Weapon.GIVE_ME_MY_MONEY_MAN (Zombie.GET_HELTH ( Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[zombie_rank], 1 ));
 					
-					if ( TempKilling == 1 ) Interface.SetMessage("One Kill! +" + x + "$");
+					if ( TempKilling == 1 ) Interface.SetMessage("One Kill! +" + prize + "$");
 
-					float sasa = 1;
-					if ( TempKilling == 2 ) sasa = 1.1f;
-					if ( TempKilling == 3 ) sasa = 1.2f;
-					if ( TempKilling == 4 ) sasa = 1.3f;
-					if ( TempKilling == 5 ) sasa = 1.4f;
-					if ( TempKilling == 6 ) sasa = 1.5f;
-					if ( TempKilling == 7 ) sasa = 1.6f;
-					if ( TempKilling == 8 ) sasa = 1.7f;
-					if ( TempKilling == 9 ) sasa = 1.8f;
-					if ( TempKilling == 10 ) sasa = 1.9f;
-					if ( TempKilling > 10 ) sasa = 2f;
+					float killMultiplier = 1;
+					if ( TempKilling == 2 ) killMultiplier = 1.1f;
+					if ( TempKilling == 3 ) killMultiplier = 1.2f;
+					if ( TempKilling == 4 ) killMultiplier = 1.3f;
+					if ( TempKilling == 5 ) killMultiplier = 1.4f;
+					if ( TempKilling == 6 ) killMultiplier = 1.5f;
+					if ( TempKilling == 7 ) killMultiplier = 1.6f;
+					if ( TempKilling == 8 ) killMultiplier = 1.7f;
+					if ( TempKilling == 9 ) killMultiplier = 1.8f;
+					if ( TempKilling == 10 ) killMultiplier = 1.9f;
+					if ( TempKilling > 10 ) killMultiplier = 2f;
 					
-					if ( TempKilling == 2 ) Interface.SetMessage("Double Kill! +" + (int)(x * sasa) + "$");
-					if ( TempKilling > 2 ) Interface.SetMessage(TempKilling + " Kills! +" + (int)(x * sasa) + "$");
+					if ( TempKilling == 2 ) Interface.SetMessage("Double Kill! +" + (int)(prize * killMultiplier) + "$");
+					if ( TempKilling > 2 ) Interface.SetMessage(TempKilling + " Kills! +" + (int)(prize * killMultiplier) + "$");
 					
-					Global.ADD_MONEY ( (int)(x * sasa) );
+					Global.ADD_MONEY ( (int)(prize * killMultiplier) );
 				}
 			}
 		}

@@ -2,34 +2,34 @@ public static class Zombie
 {
 	public static float GET_HELTH(int ZOMBIE_ID, int LEVEL)
 	{
-		float help=0;
-		if(ZOMBIE_ID>=0 && ZOMBIE_ID<6)	help=100;		//Usual
-		if(ZOMBIE_ID==6)	help=120;		//NevidimkaOneHel
-		if(ZOMBIE_ID==7)	help=130;		//Biomutant
-		if(ZOMBIE_ID==8)	help=120;		//NevidimkaTwoHel
-		if(ZOMBIE_ID==9)	help=120;		//Gray
-		if(ZOMBIE_ID==10)	help=200;		//Boss
-		if(ZOMBIE_ID==11)	help=210;		//Fat
-		if(ZOMBIE_ID==12)	help=250;		//FlyZombieHel
-		if(ZOMBIE_ID==13)	help=150;		//Hell
-		if(ZOMBIE_ID==14)	help=550;		//Underwater
+		float health=0;
+		if(ZOMBIE_ID>=0 && ZOMBIE_ID<6)	health=100;		//Usual
+		if(ZOMBIE_ID==6)	health=120;		//NevidimkaOneHel
+		if(ZOMBIE_ID==7)	health=130;		//Biomutant
+		if(ZOMBIE_ID==8)	health=120;		//NevidimkaTwoHel
+		if(ZOMBIE_ID==9)	health=120;		//Gray
+		if(ZOMBIE_ID==10)	health=200;		//Boss
+		if(ZOMBIE_ID==11)	health=210;		//Fat
+		if(ZOMBIE_ID==12)	health=250;		//FlyZombieHel
+		if(ZOMBIE_ID==13)	health=150;		//Hell
+		if(ZOMBIE_ID==14)	health=550;		//Underwater
 
-		if(LEVEL==2)	help=help*2;
-		if(LEVEL==3)	help=help*4;
-		if(LEVEL==4)	help=help*6;
-		if(LEVEL==5)	help=help*8;
-		if(LEVEL==6)	help=help*12;
-		if(LEVEL==7)	help=help*14;
-		if(LEVEL==8)	help=help*16;
-		if(LEVEL==9)	help=help*18;
-		if(LEVEL==10)	help=help*20;
-		if(LEVEL==11)	help=help*22;
-		if(LEVEL==12)	help=help*24;
-		if(LEVEL==13)	help=help*26;
-		if(LEVEL==14)	help=help*28;
-		if(LEVEL==15)	help=help*30;
+		if(LEVEL==2)	health=health*2;
+		if(LEVEL==3)	health=health*4;
+		if(LEVEL==4)	health=health*6;
+		if(LEVEL==5)	health=health*8;
+		if(LEVEL==6)	health=health*12;
+		if(LEVEL==7)	health=health*14;
+		if(LEVEL==8)	health=health*16;
+		if(LEVEL==9)	health=health*18;
+		if(LEVEL==10)	health=health*20;
+		if(LEVEL==11)	health=health*22;
+		if(LEVEL==12)	health=health*24;
+		if(LEVEL==13)	health=health*26;
+		if(LEVEL==14)	health=health*28;
+		if(LEVEL==15)	health=health*30;
 
-		return help;
+		return health;
 	}
 	
 	public static float GET_SPEED(int ZOMBIE_ID)

@@ -27,13 +27,13 @@ public class ZombieMovement : MonoBehaviour {
 					zombies[i].transform.LookAt(new Vector3(0,zombies[i].transform.position.y,-1));
 					if(zombies[i].transform.position.z>0)
 					{
-						float kakayatotam=0;
+						float towardsMiddle=0;
 						if(zombies[i].transform.position.x>0.5f)
-							kakayatotam=-0.005f;
+							towardsMiddle=-0.005f;
 						if(zombies[i].transform.position.x<-0.5f)
-							kakayatotam=0.005f;;
+							towardsMiddle=0.005f;
 							
-						zombies[i].transform.position+=new Vector3(PlayerMovement.Serfing*-0.05f+kakayatotam, 0, -0.05f+speed[i]*-1);
+						zombies[i].transform.position+=new Vector3(PlayerMovement.Serfing*-0.05f+towardsMiddle, 0, -0.05f+speed[i]*-1);
 						if(zombies[i].transform.position.x<	speed[i]*-0.3f)
 						{
 							if(zombies[i].transform.position.z<4)
@@ -47,13 +47,13 @@ public class ZombieMovement : MonoBehaviour {
 					}
 					else
 					{
-						float zz=0;
+						float farthestZ=0;
 						for(int j=0;j<zombies.Length;j++)
 						{
-							if(zombies[j].transform.position.z>zz)
-								zz=zombies[j].transform.position.z;
+							if(zombies[j].transform.position.z>farthestZ)
+								farthestZ=zombies[j].transform.position.z;
 						}
-						zombies[i].transform.position=new Vector3(UnityEngine.Random.Range(-15f,15f), 0, zz+2);
+						zombies[i].transform.position=new Vector3(UnityEngine.Random.Range(-15f,15f), 0, farthestZ+2);
 						zombies[i].animation.Play("walk");
 						health[i]=Zombie.GET_HELTH(Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[i],Global.CUR_LEVEL);
 					}
@@ -67,13 +67,13 @@ public class ZombieMovement : MonoBehaviour {
 					}
 					else
 					{
-						float zz=0;
+						float farthestZ=0;
 						for(int j=0;j<zombies.Length;j++)
 						{
-							if(zombies[j].transform.position.z>zz)
-								zz=zombies[j].transform.position.z;
+							if(zombies[j].transform.position.z>farthestZ)
+								farthestZ=zombies[j].transform.position.z;
 						}
-						zombies[i].transform.position=new Vector3(UnityEngine.Random.Range(-15f,15f), 0, zz+2);
+						zombies[i].transform.position=new Vector3(UnityEngine.Random.Range(-15f,15f), 0, farthestZ+2);
 						zombies[i].animation.Play("walk");
 						health[i]=Zombie.GET_HELTH(Zombie.GET_ZOMBIES_ID_FROM_LEVEL(Global.CUR_LEVEL)[i],Global.CUR_LEVEL);
 					}
