@@ -211,7 +211,7 @@ public class MainMenu : MonoBehaviour {
             GameObject.Find("weapon_in_play").guiTexture.enabled = true;
             GameObject.Find("weapon_in_play").guiTexture.texture = GetWeaponPicture(Global.CURRENT_WEAPON).guiTexture.texture;
             GameObject.Find("Grenades").guiText.text = Global.Grenades.ToString();
-            GameObject.Find("Health").guiText.text = Global.Health.ToString();
+            GameObject.Find("Health").guiText.text = Global.Medkits.ToString();
 
 
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(65) && m.y < Height(80))
@@ -229,14 +229,14 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(80) && m.y < Height(100))
             {
-                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Health < 5)
+                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Medkits < 5)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
                     {
                         GameObject.Find("btn_click").audio.Play();
                     }
-                    Global.Health++;
+                    Global.Medkits++;
                     Global.ADD_MONEY(-1000);
                 }
             }

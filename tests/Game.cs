@@ -22,7 +22,7 @@ public abstract class Game
 		Global.CUR_LEVEL = 1;
 		Global.addAmo = 0;
 		Global.Grenades = 0;
-		Global.Health = 0;
+		Global.Medkits = 0;
 		Global.killedMonsters = 0;
 		Global.GOLD_PURCHAISING = 0;
 		Global.PERKNUM1 = 0;

@@ -75,11 +75,11 @@ public class Jobs : Game
 		Global.SET_MONEY(700);
 		Play("wait 25; touch 400 350; wait 25; touch 400 430; wait 25");
 		Assert.Equal(700, Global.GET_MONEY());
-		Assert.Equal(0, Global.Grenades + Global.Health);
+		Assert.Equal(0, Global.Grenades + Global.Medkits);
 		Global.SET_MONEY(10000);
 		Play(Times(6, "touch 400 350; wait 25") + "; touch 400 430; wait 25");
 		Assert.Equal(5, Global.Grenades);
-		Assert.Equal(1, Global.Health);
+		Assert.Equal(1, Global.Medkits);
 		Assert.Equal(4000, Global.GET_MONEY());
 		Assert.Contains("Grenades: 5", Play("show"));
 	}
@@ -176,11 +176,11 @@ public class Jobs : Game
 		Play("touch 740 40; wait 1");
 		Assert.Equal(7, Global.addAmo);
 		Assert.Contains("Message: You Have No Grenades!", Play("touch 500 30; wait 1; show"));
-		Global.Health = 1;
+		Global.Medkits = 1;
 		PlayerMovement.HEALTH = 3;
 		Play("touch 620 30; wait 1");
 		Assert.Equal(20, PlayerMovement.HEALTH);
-		Assert.Equal(0, Global.Health);
+		Assert.Equal(0, Global.Medkits);
 		// Unity may run two physics steps in the frame that Escape goes down: it pauses, then resumes, once each.
 		for (int press = 0; press < 2; press++)
 		{

@@ -15,7 +15,7 @@ public static class Global{
 	public static int grenades;
 
 	public static int Grenades;
-	public static int Health;
+	public static int Medkits;
 
 	public static int killedMonsters;
 

@@ -48,7 +48,7 @@ public class Interface : MonoBehaviour {
 		addAmo.guiText.text=Global.addAmo.ToString ()+"/";
 		Metres.guiText.text=Global.METRES.ToString ("###,00")+"m";
 		Grenades.guiText.text=Global.Grenades.ToString();
-		Health.guiText.text=Global.Health.ToString();
+		Health.guiText.text=Global.Medkits.ToString();
 		
 	
 			if(MessageTimer>0){
@@ -118,9 +118,9 @@ public class Interface : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(Screen.width*0.7f,0,Screen.width*0.14f,Screen.height*0.12f),"fghfgh")){
 				
-				if(Global.Health>0){
+				if(Global.Medkits>0){
 					PlayerMovement.RecoverHealth();
-					Global.Health--;
+					Global.Medkits--;
 				}else{
 					SetMessage("You Have No Medicaments!");
 				}
