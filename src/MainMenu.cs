@@ -13,7 +13,7 @@ public class MainMenu : MonoBehaviour {
     private bool is_music_on = true;
     private int weap_in_wb = 0;
     private int weap_in_wb_max = 19;
-    private bool isPos = false;
+    private bool isDialogOpen = false;
     private float slideTimer = 0;
     private int control = 0;
     private int weapon_choosen = 0;
@@ -114,7 +114,7 @@ public class MainMenu : MonoBehaviour {
 
         if (m.x > Width(4) && m.x < Width(30) && m.y > Height(0) && m.y < Height(23))
         {
-            if (delay <= 0 && !isPos)
+            if (delay <= 0 && !isDialogOpen)
             {
                 state = State.Play;
                 delay = 500;
@@ -138,7 +138,7 @@ public class MainMenu : MonoBehaviour {
         {
             if (m.x > Width(60) && m.x < Width(90) && m.y > Height(70) && m.y < Height(95))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     GameObject.Find("loading").guiTexture.enabled = true;
                     delay = 50000;
@@ -164,7 +164,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(30) && m.x < Width(60) && m.y > Height(50) && m.y < Height(60))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -179,7 +179,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(60) && m.x < Width(80) && m.y > Height(50) && m.y < Height(60))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -193,7 +193,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(80) && m.x < Width(100) && m.y > Height(50) && m.y < Height(60))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -216,7 +216,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(65) && m.y < Height(80))
             {
-                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Grenades < 5)
+                if (delay <= 0 && !isDialogOpen && Global.GET_MONEY() >= 1000 && Global.Grenades < 5)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -229,7 +229,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(40) && m.x < Width(60) && m.y > Height(80) && m.y < Height(100))
             {
-                if (delay <= 0 && !isPos && Global.GET_MONEY() >= 1000 && Global.Medkits < 5)
+                if (delay <= 0 && !isDialogOpen && Global.GET_MONEY() >= 1000 && Global.Medkits < 5)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -244,7 +244,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(90) && m.x < Width(100) && m.y > Height(0) && m.y < Height(20))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 500;
                     if (Global.IS_SOUND_ON())
@@ -301,7 +301,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(35) && m.x < Width(40) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos && weapon_choosen > 0)
+                if (delay <= 0 && !isDialogOpen && weapon_choosen > 0)
                 {
                     weapon_choosen--;
                     delay = 300;
@@ -313,7 +313,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(85) && m.x < Width(95) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos && weapon_choosen < 18)
+                if (delay <= 0 && !isDialogOpen && weapon_choosen < 18)
                 {
                     weapon_choosen++;
                     delay = 300;
@@ -362,7 +362,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(60) && m.x < Width(100) && m.y > Height(70) && m.y < Height(95))
             {
-                if (delay <= 0 && !isPos && Global.IS_WEAPON_BOUGHT(weapon_choosen))
+                if (delay <= 0 && !isDialogOpen && Global.IS_WEAPON_BOUGHT(weapon_choosen))
                 {
                     delay = 1000;
                     if (Global.IS_SOUND_ON())
@@ -435,7 +435,7 @@ public class MainMenu : MonoBehaviour {
             {
 
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 1) || (PerkSlot == 2 && Global.PERKNUM1 != 1))
-                    if (delay <= 0 && !isPos)
+                    if (delay <= 0 && !isDialogOpen)
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -462,7 +462,7 @@ public class MainMenu : MonoBehaviour {
             if (m.x > Width(30) && m.x < Width(100) && m.y > Height(20) && m.y < Height(32))
             {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 2) || (PerkSlot == 2 && Global.PERKNUM1 != 2))
-                    if (delay <= 0 && !isPos)
+                    if (delay <= 0 && !isDialogOpen)
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -489,7 +489,7 @@ public class MainMenu : MonoBehaviour {
             if (m.x > Width(30) && m.x < Width(100) && m.y > Height(32) && m.y < Height(44))
             {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 3) || (PerkSlot == 2 && Global.PERKNUM1 != 3))
-                    if (delay <= 0 && !isPos)
+                    if (delay <= 0 && !isDialogOpen)
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -516,7 +516,7 @@ public class MainMenu : MonoBehaviour {
             if (m.x > Width(30) && m.x < Width(100) && m.y > Height(44) && m.y < Height(56))
             {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 4) || (PerkSlot == 2 && Global.PERKNUM1 != 4))
-                    if (delay <= 0 && !isPos)
+                    if (delay <= 0 && !isDialogOpen)
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -546,7 +546,7 @@ public class MainMenu : MonoBehaviour {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 7) || (PerkSlot == 2 && Global.PERKNUM1 != 7))
                     if ((PerkSlot == 1 && Global.PERKNUM2 != 6) || (PerkSlot == 2 && Global.PERKNUM1 != 6))
                         if ((PerkSlot == 1 && Global.PERKNUM2 != 5) || (PerkSlot == 2 && Global.PERKNUM1 != 5))
-                            if (delay <= 0 && !isPos)
+                            if (delay <= 0 && !isDialogOpen)
                             {
                                 delay = 300;
                                 if (Global.IS_SOUND_ON())
@@ -575,7 +575,7 @@ public class MainMenu : MonoBehaviour {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 7) || (PerkSlot == 2 && Global.PERKNUM1 != 7))
                     if ((PerkSlot == 1 && Global.PERKNUM2 != 6) || (PerkSlot == 2 && Global.PERKNUM1 != 6))
                         if ((PerkSlot == 1 && Global.PERKNUM2 != 5) || (PerkSlot == 2 && Global.PERKNUM1 != 5))
-                            if (delay <= 0 && !isPos)
+                            if (delay <= 0 && !isDialogOpen)
                             {
                                 delay = 300;
                                 if (Global.IS_SOUND_ON())
@@ -604,7 +604,7 @@ public class MainMenu : MonoBehaviour {
                 if ((PerkSlot == 1 && Global.PERKNUM2 != 7) || (PerkSlot == 2 && Global.PERKNUM1 != 7))
                     if ((PerkSlot == 1 && Global.PERKNUM2 != 6) || (PerkSlot == 2 && Global.PERKNUM1 != 6))
                         if ((PerkSlot == 1 && Global.PERKNUM2 != 5) || (PerkSlot == 2 && Global.PERKNUM1 != 5))
-                            if (delay <= 0 && !isPos)
+                            if (delay <= 0 && !isDialogOpen)
                             {
                                 delay = 300;
                                 if (Global.IS_SOUND_ON())
@@ -654,7 +654,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(50) && m.x < Width(80) && m.y > Height(60) && m.y < Height(80))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 300;
                     if (Global.IS_SOUND_ON())
@@ -706,7 +706,7 @@ public class MainMenu : MonoBehaviour {
 
                 if (m.x > Width(30) && m.x < Width(60) && m.y > Height(60) && m.y < Height(80))
                 {
-                    if (delay <= 0 && !isPos && Global.GET_MONEY() >= Perks.GET_COST_SILVER(ChousenPerk))
+                    if (delay <= 0 && !isDialogOpen && Global.GET_MONEY() >= Perks.GET_COST_SILVER(ChousenPerk))
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -721,7 +721,7 @@ public class MainMenu : MonoBehaviour {
 
                 if (m.x > Width(70) && m.x < Width(100) && m.y > Height(60) && m.y < Height(80))
                 {
-                    if (delay <= 0 && !isPos && Global.GET_GOLD() >= Perks.GET_COST_GOLD(ChousenPerk))
+                    if (delay <= 0 && !isDialogOpen && Global.GET_GOLD() >= Perks.GET_COST_GOLD(ChousenPerk))
                     {
                         delay = 300;
                         if (Global.IS_SOUND_ON())
@@ -761,7 +761,7 @@ public class MainMenu : MonoBehaviour {
 
         if (m.x > Width(4) && m.x < Width(30) && m.y > Height(23) && m.y < Height(43))
         {
-            if (delay <= 0 && !isPos)
+            if (delay <= 0 && !isDialogOpen)
             {
                 state = State.Weapon;
                 delay = 1000;
@@ -830,7 +830,7 @@ public class MainMenu : MonoBehaviour {
                             }
 
                             GameObject.Find("youdonthave").guiTexture.enabled = true;
-                            isPos = true;
+                            isDialogOpen = true;
                         }
                     }
                 }
@@ -862,7 +862,7 @@ public class MainMenu : MonoBehaviour {
                         }
 
                         GameObject.Find("youdonthavesilver").guiTexture.enabled = true;
-                        isPos = true;
+                        isDialogOpen = true;
                     }
                 }
         }
@@ -889,7 +889,7 @@ public class MainMenu : MonoBehaviour {
                     GameObject.Find("bygold_back").guiTexture.enabled = true;
                     GameObject.Find("weapon_in_weaponback").guiTexture.enabled = false;
 
-                    isPos = false;
+                    isDialogOpen = false;
                     GameObject.Find("youdonthave").guiTexture.enabled = false;
                 }
 
@@ -906,7 +906,7 @@ public class MainMenu : MonoBehaviour {
                 GameObject.Find("weapon_back").guiTexture.enabled = true;
                 GameObject.Find("bygold_back").guiTexture.enabled = false;
                 GameObject.Find("weapon_in_weaponback").guiTexture.enabled = true;
-                isPos = false;
+                isDialogOpen = false;
                 GameObject.Find("youdonthave").guiTexture.enabled = false;
 
             }
@@ -934,7 +934,7 @@ public class MainMenu : MonoBehaviour {
                     GameObject.Find("weapon_back").guiTexture.enabled = true;
                     GameObject.Find("bygold_back").guiTexture.enabled = false;
                     GameObject.Find("weapon_in_weaponback").guiTexture.enabled = true;
-                    isPos = false;
+                    isDialogOpen = false;
                     GameObject.Find("youdonthavesilver").guiTexture.enabled = false;
                 }
 
@@ -1063,7 +1063,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(35) && m.x < Width(40) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos && weap_in_wb > 0)
+                if (delay <= 0 && !isDialogOpen && weap_in_wb > 0)
                 {
                     weap_in_wb--;
                     delay = 300;
@@ -1075,7 +1075,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(85) && m.x < Width(95) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos && weap_in_wb < 18)
+                if (delay <= 0 && !isDialogOpen && weap_in_wb < 18)
                 {
                     weap_in_wb++;
                     delay = 300;
@@ -1159,7 +1159,7 @@ public class MainMenu : MonoBehaviour {
 
         if (m.x > Width(4) && m.x < Width(30) && m.y > Height(43) && m.y < Height(63))
         {
-            if (delay <= 0 && !isPos)
+            if (delay <= 0 && !isDialogOpen)
             {
                 state = State.Results;
                 delay = 1000;
@@ -1202,7 +1202,7 @@ public class MainMenu : MonoBehaviour {
 
 
         if (m.x > Width(4) && m.x < Width(30) && m.y > Height(63) && m.y < Height(83))
-            if (delay <= 0 && !isPos)
+            if (delay <= 0 && !isDialogOpen)
             {
                 is_sound_on = Global.IS_SOUND_ON();
                 is_music_on = Global.IS_MUSIC_ON();
@@ -1285,7 +1285,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(35) && m.x < Width(40) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 200;
                     if (Global.IS_SOUND_ON())
@@ -1309,7 +1309,7 @@ public class MainMenu : MonoBehaviour {
             }
             if (m.x > Width(85) && m.x < Width(95) && m.y > Height(10) && m.y < Height(70))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     delay = 200;
                     if (Global.IS_SOUND_ON())
@@ -1334,7 +1334,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(30) && m.x < Width(45) && m.y > Height(70) && m.y < Height(95))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     if (Global.IS_SOUND_ON())
                     {
@@ -1356,7 +1356,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(45) && m.x < Width(60) && m.y > Height(70) && m.y < Height(95))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     if (Global.IS_SOUND_ON())
                     {
@@ -1378,7 +1378,7 @@ public class MainMenu : MonoBehaviour {
 
             if (m.x > Width(60) && m.x < Width(90) && m.y > Height(70) && m.y < Height(95))
             {
-                if (delay <= 0 && !isPos)
+                if (delay <= 0 && !isDialogOpen)
                 {
                     if (Global.IS_SOUND_ON())
                     {
@@ -1406,7 +1406,7 @@ public class MainMenu : MonoBehaviour {
 
         if (m.x > Width(4) && m.x < Width(30) && m.y > Height(83) && m.y < Height(100))
         {
-            if (delay <= 0 && !isPos)
+            if (delay <= 0 && !isDialogOpen)
             {
                 if (Global.IS_SOUND_ON())
                 {
