@@ -1469,11 +1469,11 @@ public class MainMenu : MonoBehaviour {
     }
     float Width(int percent)
     {
-        return ((float)Screen.width) * ((float)percent) / ((float)100);
+        return (float)Screen.width * percent / 100;
     }
     float Height(int percent)
     {
-        return ((float)Screen.height) * ((float)percent) / ((float)100);
+        return (float)Screen.height * percent / 100;
     }
     IEnumerator StartLevel()
     {

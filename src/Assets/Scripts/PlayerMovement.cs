@@ -108,7 +108,7 @@ public class PlayerMovement : MonoBehaviour {
 							}
 							
 							if ( HEALTH > 0 )
-								GameObject.Find("HealthLine").transform.localScale = new Vector3((float)HEALTH/(20f/0.24f), 0.025f, 1);
+								GameObject.Find("HealthLine").transform.localScale = new Vector3(HEALTH/(20f/0.24f), 0.025f, 1);
 							else
 								GameObject.Find("HealthLine").transform.localScale = new Vector3(0, 0.025f, 1);
 
@@ -128,7 +128,7 @@ public class PlayerMovement : MonoBehaviour {
 
 			// Во время бега - покачивание головы
 			cycle += 0.2f;
-			if ( cycle > (float)Mathf.PI*2 ) cycle = 0;
+			if ( cycle > Mathf.PI*2 ) cycle = 0;
 			camera.transform.rotation = Quaternion.identity;
 			camera.transform.Rotate( new Vector3(0, 0, 1), Serfing*-15f + Mathf.Sin(cycle)*0.7f);
 			camera.transform.Rotate( new Vector3(1, 0, 0), Mathf.Sin(cycle)*-0.5f);
@@ -179,7 +179,7 @@ public class PlayerMovement : MonoBehaviour {
 	{
 		HEALTH = 20;
 		if ( HEALTH > 0 )
-			GameObject.Find("HealthLine").transform.localScale = new Vector3((float)HEALTH/(20f/0.24f), 0.025f, 1);
+			GameObject.Find("HealthLine").transform.localScale = new Vector3(HEALTH/(20f/0.24f), 0.025f, 1);
 		else
 			GameObject.Find("HealthLine").transform.localScale = new Vector3(0, 0.025f, 1);
 		GameObject.Find("HealthLine").transform.position = new Vector3(0.593f + (float)HEALTH/165, 0.847f, 0);

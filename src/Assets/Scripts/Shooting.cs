@@ -71,7 +71,7 @@ public class Shooting : MonoBehaviour {
 
 			// Движения оружием (поворот) + Kick of the weapon
 			cycle += 0.15f;
-			if ( cycle >= (float)Mathf.PI*2) cycle = 0;
+			if ( cycle >= Mathf.PI*2) cycle = 0;
 			WEAPON.transform.localPosition += new Vector3(0, Mathf.Sin(cycle)/900f, 0); // Bravura
 
 			// Weapon's plane returns to initial position if the weapon's recharging
