@@ -12,7 +12,7 @@ public class MainMenu : MonoBehaviour {
     private bool is_sound_on = true;
     private bool is_music_on = true;
     private int weap_in_wb = 0;
-    private int weap_in_wb_max = 19;
+    private int weap_in_wb_max = Weapon.HOWMANYWEAPONS;
     private bool isDialogOpen = false;
     private float slideTimer = 0;
     private int control = 0;
