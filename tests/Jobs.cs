@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of JOBS.md, played through the host as a user would.
+// One test a job that the game offers, played through the host as a user would.
 public class Jobs : Game
 {
 	[Fact]
